@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using DomainTask = EVBERO.PluginHost.Core.Domain.Models.Task;
+
+namespace EVBERO.PluginHost.Core.Logic.Manager
+{
+    /// <summary>
+    /// Entry point for one scheduling pass: fetch pending tasks, then hand them all to the process
+    /// manager.
+    /// </summary>
+    public class MainProcesser
+    {
+        private readonly ITaskManger taskManger;
+        private readonly ITaskProcessManager taskProcessManager;
+        public MainProcesser(ITaskManger task, ITaskProcessManager taskProcess)
+        {
+            taskManger = task;
+            taskProcessManager = taskProcess;
+        }
+        public List<DomainTask> tasks { get; set; }
+        public async System.Threading.Tasks.Task Run()
+        {
+            try
+            {
+                // Stored in the public tasks property so callers can inspect what the last pass
+                // fetched.
+                tasks = taskManger.GetPendingTasks();
+                // Any exception from fetching or running is caught and discarded, so Run always
+                // completes without throwing.
+                await taskProcessManager.Run(tasks);
+            }
+            catch (Exception)
+            {
+
+            }
+        }
+    }
+}

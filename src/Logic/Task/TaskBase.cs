@@ -1,8 +1,7 @@
 using EVBERO.PluginHost.Common.DataContract;
 using EVBERO.PluginHost.Common.DataContract.Constant;
-using EVBERO.PluginHost.Core.DataContract.Interfaces;
 using System.Threading.Tasks;
-using DomainTask = EVBERO.PluginHost.Core.Domain.Models.Task;
+using DomainTask = EVBERO.PluginHost.Core.Logic.Models.Task;
 using Utilities = EVBERO.Utilities;
 
 namespace EVBERO.PluginHost.Logic.Task

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using DomainTask = EVBERO.PluginHost.Core.Domain.Models.Task;
+using DomainTask = EVBERO.PluginHost.Core.Logic.Models.Task;
 
 namespace EVBERO.PluginHost.Core.Logic.Manager
 {

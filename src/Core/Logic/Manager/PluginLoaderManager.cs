@@ -6,6 +6,10 @@ using EVBERO.PluginHost.Common.DataContract.Plugin;
 
 namespace EVBERO.PluginHost.Core.Logic.Manager
 {
+    public interface IPluginLoaderManager
+    {
+        List<IBasePluginAsync> GetActivePlugins();
+    }
     /// <summary>
     /// Thin wrapper; active plugin loading is delegated entirely to IPluginManager.
     /// </summary>

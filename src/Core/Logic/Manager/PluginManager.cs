@@ -7,6 +7,10 @@ using Utilities = EVBERO.Utilities;
 
 namespace EVBERO.PluginHost.Core.Logic.Manager
 {
+    public interface IPluginManager
+    {
+        List<IBasePluginAsync> GetActivePlugins();
+    }
     public class PluginManager : IPluginManager
     {
         private readonly IPluginRepository pluginRepository;
@@ -24,7 +28,7 @@ namespace EVBERO.PluginHost.Core.Logic.Manager
         public List<IBasePluginAsync> GetActivePlugins()
         {
             List<IBasePluginAsync> plugins = new List<IBasePluginAsync>();
-            pluginRepository.GetActivePlugins().ForEach((Domain.Models.Plugin p) =>
+            pluginRepository.GetActivePlugins().ForEach((Models.Plugin p) =>
             {
                 string path = "";
                 // BasePath is joined to Path by plain concatenation, so BasePath must already end

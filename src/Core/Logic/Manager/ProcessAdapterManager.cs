@@ -5,7 +5,7 @@ using Microsoft.EntityFrameworkCore;
 using System.Collections.Generic;
 using System.Linq;
 using Utilities = EVBERO.Utilities;
-using DomainModel = EVBERO.PluginHost.Core.Domain.Models;
+using DomainModel = EVBERO.PluginHost.Core.Logic.Models;
 using EVBERO.PluginHost.Logic.Plugin;
 using EVBERO.PluginHost.Core.Logic.Models;
 

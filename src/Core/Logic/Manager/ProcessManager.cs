@@ -2,7 +2,7 @@ using EVBERO.PluginHost.Common.DataContract;
 using EVBERO.PluginHost.Common.DataContract.Constant;
 using EVBERO.PluginHost.Core.Persistence.Interfaces;
 using System.Linq;
-using DomainModel = EVBERO.PluginHost.Core.Domain.Models;
+using DomainModel = EVBERO.PluginHost.Core.Logic.Models;
 using Utilities = EVBERO.Utilities;
 using EVBERO.PluginHost.Core.Logic.Models;
 using EVBERO.PluginHost.Logic.Plugin;

@@ -3,10 +3,17 @@ using EVBERO.PluginHost.Common.DataContract.Constant;
 using EVBERO.PluginHost.Core.Persistence.Interfaces;
 using System;
 using System.Collections.Generic;
-using DomainModel = EVBERO.PluginHost.Core.Domain.Models;
+using DomainModel = EVBERO.PluginHost.Core.Logic.Models;
 
 namespace EVBERO.PluginHost.Core.Logic.Manager
 {
+    public interface ITaskManger
+    {
+        List<DomainModel.Task> GetPendingTasks();
+        ResultCode AddTask(TaskDataContract task);
+        ResultCode SuspendTasks(Guid refID);
+        bool UpdateTaskStatus(int id, int taskStatus);
+    }
     /// <summary>
     /// Pass-through to the task repository for reading, adding, suspending and updating tasks.
     /// </summary>

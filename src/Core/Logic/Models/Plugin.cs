@@ -14,6 +14,10 @@ namespace EVBERO.PluginHost.Core.Logic.Models
         public string Name { get; set; }
         public string Path { get; set; }
         public string ClassName { get; set; }
+        /// <summary>
+        /// Optional folder put in front of Path; null when Path alone locates the assembly.
+        /// </summary>
+        public string BasePath { get; set; }
         public int TypeId { get; set; }
         /// <summary>
         /// Only active plugins are picked up by the cached adapter list.

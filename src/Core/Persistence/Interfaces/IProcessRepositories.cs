@@ -1,0 +1,9 @@
+using EVBERO.PluginHost.Common.DataContract;
+
+namespace EVBERO.PluginHost.Core.Persistence.Interfaces
+{
+    public interface IProcessRepositories
+    {
+        ProcessDataContract GetProcess(string code);
+    }
+}

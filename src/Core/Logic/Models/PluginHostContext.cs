@@ -29,13 +29,20 @@ namespace EVBERO.PluginHost.Core.Logic.Models
         public virtual DbSet<TaskStatus> TaskStatuses { get; set; }
 
         /// <summary>
-        /// The built-in SQL Server connection is used only when no options were supplied, so
-        /// injected options take precedence.
+        /// Used only when no options were supplied, so injected options take precedence: the SQLite
+        /// stand-in when PLUGINHOST_SQLITE holds its connection string, else the built-in SQL Server
+        /// connection.
         /// </summary>
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {
             if (!optionsBuilder.IsConfigured)
             {
+                string sqlite = Environment.GetEnvironmentVariable("PLUGINHOST_SQLITE");
+                if (!string.IsNullOrEmpty(sqlite))
+                {
+                    optionsBuilder.UseSqlite(sqlite);
+                    return;
+                }
                 optionsBuilder.UseSqlServer("Data Source=db-server.example;Initial Catalog=PluginHost;Integrated Security=True");
             }
         }

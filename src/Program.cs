@@ -9,7 +9,22 @@ namespace EVBERO.PluginHost
     public class Program
     {
         /// <summary>
-        /// Every repository and manager, registered against its interface.
+        /// Runs a scheduling pass every ten seconds, printing how many tasks each pass fetched.
+        /// </summary>
+        public static async System.Threading.Tasks.Task Main()
+        {
+            MainProcesser mainProcesser = BuildServiceProvider().GetRequiredService<MainProcesser>();
+            while (true)
+            {
+                await mainProcesser.Run();
+                Console.WriteLine($"{DateTime.Now:yyyy-MM-dd HH:mm:ss} pass ran {mainProcesser.tasks?.Count ?? 0} task(s)");
+                await System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(10));
+            }
+        }
+
+        /// <summary>
+        /// Every repository and manager, registered against its interface (ProcessManager and
+        /// MainProcesser as themselves).
         /// </summary>
         public static IServiceProvider BuildServiceProvider()
         {
@@ -23,6 +38,8 @@ namespace EVBERO.PluginHost
                 .AddTransient<IProcessAdapterManager, ProcessAdapterManager>()
                 .AddTransient<ITaskManger, TaskManger>()
                 .AddTransient<ProcessManager>()
+                .AddTransient<ITaskProcessManager, TaskProcessManager>()
+                .AddTransient<MainProcesser>()
                 .BuildServiceProvider();
         }
     }

@@ -45,8 +45,8 @@ namespace EVBERO.PluginHost.Tests
         {
             var plugins = services.GetRequiredService<IPluginLoaderManager>().GetActivePlugins();
 
-            Assert.Equal(new[] { 1, 2 }, plugins.Select(plugin => plugin.PluginID).OrderBy(id => id));
-            Assert.All(plugins, plugin => Assert.Equal("EVBERO.Examples.SamplePlugin", plugin.GetType().FullName));
+            Assert.Equal(new[] { (1, "EVBERO.Examples.SamplePlugin"), (2, "EVBERO.Examples.SamplePlugin"), (4, typeof(ThrowingPlugin).FullName) },
+                plugins.Select(plugin => (plugin.PluginID, plugin.GetType().FullName)).OrderBy(plugin => plugin.PluginID));
         }
 
         [Fact]
@@ -69,7 +69,7 @@ namespace EVBERO.PluginHost.Tests
         {
             var adapters = ProcessAdapterManager.ProcesseAdapters.ContextData;
 
-            Assert.Equal(new[] { "2", "1" }, adapters.Keys);
+            Assert.Equal(new[] { "2", "1", "5" }, adapters.Keys);
             Assert.Equal(("Import", "Echo"), (adapters["2"].ProcessName, adapters["2"].PluginName));
         }
 
@@ -107,6 +107,25 @@ namespace EVBERO.PluginHost.Tests
             Assert.Equal((int)TaskStatusCode.Failed, task.StatusId);
             Assert.NotNull(task.LastRunDate);
             Assert.False(taskManger.UpdateTaskStatus(int.MaxValue, (int)TaskStatusCode.Done));
+        }
+
+        [Fact]
+        public async System.Threading.Tasks.Task Run_EndsDueTasksDoneOrFailedAndLeavesTheRestPending()
+        {
+            Guid group = Guid.NewGuid();
+            DateTime due = DateTime.Now.AddMinutes(-1);
+            // The throwing task is due first, so the pass must go on past its exception.
+            foreach ((int process, DateTime runDateTime, string param) in new[] { (3, due.AddMinutes(-1), "boom"), (1, due, "hello"), (1, due, ""), (1, DateTime.Now.AddDays(1), "later"), (2, due, "inactive") })
+            {
+                taskManger.AddTask(new TaskDataContract() { GroupID = group, ProcessID = process, RunDateTime = runDateTime, Param = param });
+            }
+
+            await services.GetRequiredService<MainProcesser>().Run();
+
+            List<Task> tasks = TasksOf(group);
+            Assert.Equal(new[] { TaskStatusCode.Failed, TaskStatusCode.Done, TaskStatusCode.Failed, TaskStatusCode.Pending, TaskStatusCode.Pending },
+                tasks.Select(task => (TaskStatusCode)task.StatusId));
+            Assert.NotNull(tasks[1].LastRunDate);
         }
 
         [Fact]

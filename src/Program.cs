@@ -9,15 +9,23 @@ namespace EVBERO.PluginHost
     public class Program
     {
         /// <summary>
-        /// Runs a scheduling pass every ten seconds, printing how many tasks each pass fetched.
+        /// Runs a scheduling pass every ten seconds, printing how many tasks each pass fetched, or why
+        /// it failed.
         /// </summary>
         public static async System.Threading.Tasks.Task Main()
         {
             MainProcesser mainProcesser = BuildServiceProvider().GetRequiredService<MainProcesser>();
             while (true)
             {
-                await mainProcesser.Run();
-                Console.WriteLine($"{DateTime.Now:yyyy-MM-dd HH:mm:ss} pass ran {mainProcesser.tasks?.Count ?? 0} task(s)");
+                try
+                {
+                    await mainProcesser.Run();
+                    Console.WriteLine($"{DateTime.Now:yyyy-MM-dd HH:mm:ss} pass ran {mainProcesser.tasks?.Count ?? 0} task(s)");
+                }
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine($"{DateTime.Now:yyyy-MM-dd HH:mm:ss} pass failed: {e.Message}");
+                }
                 await System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(10));
             }
         }

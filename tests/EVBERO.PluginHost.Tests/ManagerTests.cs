@@ -126,6 +126,18 @@ namespace EVBERO.PluginHost.Tests
             Assert.Equal(new[] { TaskStatusCode.Failed, TaskStatusCode.Done, TaskStatusCode.Failed, TaskStatusCode.Pending, TaskStatusCode.Pending },
                 tasks.Select(task => (TaskStatusCode)task.StatusId));
             Assert.NotNull(tasks[1].LastRunDate);
+
+            // A pass whose database cannot be opened must fail, not pass for an empty one.
+            string database = Environment.GetEnvironmentVariable("PLUGINHOST_SQLITE");
+            Environment.SetEnvironmentVariable("PLUGINHOST_SQLITE", "Data Source=missing/tests.db");
+            try
+            {
+                await Assert.ThrowsAnyAsync<Exception>(() => services.GetRequiredService<MainProcesser>().Run());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PLUGINHOST_SQLITE", database);
+            }
         }
 
         [Fact]

@@ -26,13 +26,13 @@ namespace EVBERO.PluginHost.Core.Logic.Manager
                 // Stored in the public tasks property so callers can inspect what the last pass
                 // fetched.
                 tasks = taskManger.GetPendingTasks();
-                // Any exception from fetching or running is caught and discarded, so Run always
-                // completes without throwing.
+                // Any exception from fetching or running reaches the caller, so a failed pass is
+                // not taken for one that succeeded.
                 await taskProcessManager.Run(tasks);
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
     }

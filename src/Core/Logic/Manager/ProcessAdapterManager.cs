@@ -22,7 +22,7 @@ namespace EVBERO.PluginHost.Core.Logic.Manager
         /// Static cache shared by all instances; it is filled once per process lifetime and never
         /// refreshed.
         /// </summary>
-        private static DataBag<ProcessAdapterDataContract> processes;
+        private static DataBag<ProcessAdapterDataContract> processAdapters;
         private readonly IProcessAdapterRepository processAdapterRepository;
         private static object syncObject = new object();
         public static DataBag<ProcessAdapterDataContract> ProcesseAdapters
@@ -31,11 +31,11 @@ namespace EVBERO.PluginHost.Core.Logic.Manager
             {
                 // Double-checked locking: the outer check avoids the lock once loaded, the inner
                 // one stops two threads loading twice.
-                if (processes == null)
+                if (processAdapters == null)
                 {
                     lock (syncObject)
                     {
-                        if (processes == null)
+                        if (processAdapters == null)
                         {
                             using (PluginHostContext context = new PluginHostContext())
                             {
@@ -58,12 +58,12 @@ namespace EVBERO.PluginHost.Core.Logic.Manager
                                     });
                                 // Assigned only after the bag is complete, so other threads never
                                 // see a half-filled cache.
-                                processes = bag;
+                                processAdapters = bag;
                             }
                         }
                     }
                 }
-                return processes;
+                return processAdapters;
 
             }
         }

@@ -13,10 +13,10 @@ namespace EVBERO.PluginHost.Core.Logic.Manager
     {
         private readonly ITaskManger taskManger;
         private readonly ITaskProcessManager taskProcessManager;
-        public MainProcesser(ITaskManger task, ITaskProcessManager taskProcess)
+        public MainProcesser(ITaskManger taskManger, ITaskProcessManager taskProcessManager)
         {
-            taskManger = task;
-            taskProcessManager = taskProcess;
+            this.taskManger = taskManger;
+            this.taskProcessManager = taskProcessManager;
         }
         public List<DomainTask> tasks { get; set; }
         public async System.Threading.Tasks.Task Run()
